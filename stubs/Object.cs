@@ -32,7 +32,7 @@ namespace UnityEngine
                     }
                 }
             }
-            PlayerLoop.Send(clone, "Awake");
+            PlayerLoop.Send(new[] { clone }, "Awake");
             return clone;
         }
 

@@ -60,7 +60,7 @@ namespace UnityEngine
                 loading = true;
                 scenes[scene]();
                 loading = false;
-                foreach (GameObject root in roots.ToArray()) Send(root, "Awake");
+                Send(roots, "Awake");
             }
         }
 
@@ -73,13 +73,13 @@ namespace UnityEngine
         /// <summary>The player quits: OnApplicationQuit goes to the scene's active behaviours.</summary>
         public static void Quit()
         {
-            foreach (GameObject root in roots.ToArray()) Send(root, "OnApplicationQuit");
+            Send(roots, "OnApplicationQuit");
         }
 
-        internal static void Send(GameObject root, string message)
+        internal static void Send(IEnumerable<GameObject> from, string message)
         {
             if (loading) return;
-            foreach (MonoBehaviour behaviour in Behaviours(new List<GameObject> { root })) Invoke(behaviour, message);
+            foreach (MonoBehaviour behaviour in Behaviours(from)) Invoke(behaviour, message);
         }
 
         /// <summary>Runs the routine to its next yield; a WaitForSeconds resumes it after that much game time.</summary>
@@ -92,19 +92,22 @@ namespace UnityEngine
             }
         }
 
-        static List<MonoBehaviour> Behaviours(List<GameObject> from)
+        /// <summary>The behaviours on the active objects under these roots, in the hierarchy's order.</summary>
+        static List<MonoBehaviour> Behaviours(IEnumerable<GameObject> from)
         {
             var found = new List<MonoBehaviour>();
-            foreach (GameObject go in from.ToArray())
-            {
-                if (!go.activeSelf) continue;
-                foreach (Component component in go.components)
-                {
-                    if (component is MonoBehaviour behaviour) found.Add(behaviour);
-                }
-                foreach (Transform child in go.transform.children) found.AddRange(Behaviours(new List<GameObject> { child.gameObject }));
-            }
+            foreach (GameObject go in from) Collect(go, found);
             return found;
+        }
+
+        static void Collect(GameObject go, List<MonoBehaviour> found)
+        {
+            if (!go.activeSelf) return;
+            foreach (Component component in go.components)
+            {
+                if (component is MonoBehaviour behaviour) found.Add(behaviour);
+            }
+            foreach (Transform child in go.transform.children) Collect(child.gameObject, found);
         }
 
         /// <summary>As in Unity, an exception in a message is logged and the loop goes on.</summary>
