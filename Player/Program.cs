@@ -56,7 +56,7 @@ public static class Program
                 PlayerLoop.Run(seconds);
                 return;
             case "show":
-                if (target == null) foreach (GameObject root in PlayerLoop.roots) Show(root, PlayerLoop.roots.IndexOf(root), 0);
+                if (target == null) for (int i = 0; i < PlayerLoop.roots.Count; i++) Show(PlayerLoop.roots[i], i, 0);
                 else Show(target, 0, 0);
                 return;
             default:
