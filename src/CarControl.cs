@@ -186,9 +186,11 @@ public class CarControl : MonoBehaviour
         ownedDisplay.transform.GetChild(5).GetComponent<Button>().onClick.AddListener(() => { cancel(); });
         ownedDisplay.transform.GetChild(4).GetChild(0).GetComponent<Text>().text = "Repair \n($" + currentCar.repairCost + ")";
         // cancel() hides every panel before the owned panel is shown. The sell field is pre-filled
-        // with the purchase price while it is still hidden.
+        // with the purchase price while it is still hidden, and the price is set to match, since the
+        // field's listener is off here.
         cancel();
         ownedSellDisplay.transform.GetChild(2).GetComponent<InputField>().text = string.Empty + currentCar.origanalPrice;
+        currentCar.price = currentCar.origanalPrice;
         ownedDisplay.SetActive(true);
     }
 
@@ -239,8 +241,7 @@ public class CarControl : MonoBehaviour
         }
     }
     /// <summary>
-    /// There is a 5 listing fee. Save happens before timeToSell is added, so that increase is not
-    /// part of this save.
+    /// There is a 5 listing fee. Save happens after timeToSell is set, so the save holds it.
     /// </summary>
     void putCarUpForSelling(GameObject button ,Car car)
     {
@@ -262,11 +263,12 @@ public class CarControl : MonoBehaviour
         car.timeCarWasPutUpForSelling = GameControl.game.timeIG;
         Destroy(button);
         removeListners();
-        GameControl.Save();
 
         // vld is how far the asking price sits above the car's value. Because the chain is checked
-        // in order, a boundary value such as 100 or 0 takes the earlier branch.
+        // in order, a boundary value such as 100 or 0 takes the earlier branch. The delay is counted
+        // afresh for each listing.
         int vld = car.price - car.value;
+        car.timeToSell = 0;
         if(vld >= 0 && vld <= 100)
         {
             car.timeToSell += 90;
@@ -321,6 +323,7 @@ public class CarControl : MonoBehaviour
         {
             car.timeToSell += 25;
         }
+        GameControl.Save();
         // The interstitial only shows if one has already loaded. A new load is requested right
         // away for the next listing.
         Ads.showVideoAd();
@@ -354,8 +357,8 @@ public class CarControl : MonoBehaviour
     }
 
    /// <summary>
-   /// This moves the car back into the owned list. Its price and timeToSell stay as they were, so
-   /// listing it again adds more delay on top of the old timeToSell.
+   /// This moves the car back into the owned list. Its price and timeToSell stay as they were;
+   /// listing it again sets a new timeToSell.
    /// </summary>
    public void stopSellingCar(GameObject button,Car car)
    {

@@ -149,7 +149,7 @@ public class GameControl : MonoBehaviour
 		game.totalCarsOwned = CarControl.owned.Count + CarControl.selling.Count;
 		moneyTxt.text = string.Empty + game.money;
 		totalStockTxt.text = "Total Cars : " + game.totalCarsOwned;
-		game.timeIG += Time.fixedDeltaTime;
+		game.timeIG += Time.deltaTime;
 
 		// Update Capacity 
 		switch (game.totalPropertiesOwned)
@@ -217,7 +217,7 @@ public class GameControl : MonoBehaviour
 		{
 
 			BinaryFormatter bf = new BinaryFormatter();
-			FileStream file = File.Open(Application.persistentDataPath + "/savedGames.dat", FileMode.Open);
+			using FileStream file = File.Open(Application.persistentDataPath + "/savedGames.dat", FileMode.Open);
 			game = (Game)bf.Deserialize(file);
 			file.Close();
 			CarControl.owned = game.carsOwned;

@@ -118,10 +118,12 @@ public class PropertyControl : MonoBehaviour
                 Destroy(button);
 
                 GameObject instant = Instantiate(propertyOPrefab).gameObject;
-                // Unlike the normal branch, the scale is not reset here.
+                // Assigning parent directly keeps the world transform, so the scale is reset as in
+                // the normal branch.
                 instant.transform.parent = propertyOParent.transform;
 
                 instant.transform.GetComponent<_Button>().currentProperty = property;
+                instant.transform.localScale = new Vector3(1, 1, 1);
                 instant.transform.GetChild(0).GetComponent<Text>().text = property.type + "";
                 instant.transform.GetChild(1).GetComponent<Image>().sprite = Resources.Load<Sprite>(property.sprite);
                 GameControl.game.totalPropertiesOwned += 1;
@@ -313,8 +315,10 @@ public class PropertyControl : MonoBehaviour
         allProperty.Add(new Property(15, Property.Type.Warehouse, 200000, "Properties/Property_015", 14));
 
 
+        // A property that the loaded save holds is owned, so it is not offered again.
         for (int i = 0; i < allProperty.Count; i++)
         {
+            allProperty[i].owned = GameControl.game.propertyOwned.Exists(p => p.id == allProperty[i].id);
             putPropertForSale(allProperty[i]);
         }
     }

@@ -153,7 +153,10 @@ public class GameTests : IDisposable
     {
         NewStore();
         float start = GameControl.game.timeIG;
+        // The physics step is a setting of its own: game time follows the frames, not that step.
+        Time.fixedDeltaTime = 0.05f;
         Do("wait 10");
+        Time.fixedDeltaTime = 0.02f;
         Assert.InRange(GameControl.game.timeIG - start, 9.9f, 10.2f);
         BuyProperty(0);
         Car car = BuyCar(Affordable);
@@ -172,6 +175,7 @@ public class GameTests : IDisposable
         Assert.Equal(car.price, CarControl.owned[0].price);
         Assert.InRange(GameControl.game.timeIG, time, time + 1);
         Assert.Equal("Garage", Text("Canvas/Properties/Owned/0/Text"));
+        Assert.Equal(14, Find("Canvas/Properties/ForSale/List").transform.childCount);
     }
 
     [Fact]
@@ -289,11 +293,13 @@ public class GameTests : IDisposable
         Assert.Null(CarButton("Canvas/Owned/Selling/View/List", car));
 
         Car other = BuyCar(Affordable);
-        List(other, other.value.ToString());
+        List(other, (other.value + 1501).ToString());
         StopSelling(other);
         Assert.Null(CarButton("Canvas/Owned/Selling/View/List", other));
         Assert.NotNull(CarButton("Canvas/Owned/OwnedCars/View/List", other));
         Assert.Contains(other, CarControl.owned);
+        List(other, other.value.ToString());
+        Assert.Equal(90, other.timeToSell);
     }
 
     [Fact]
@@ -461,7 +467,6 @@ public class GameTests : IDisposable
             List(car, (car.value + margin).ToString());
             Assert.Equal(time, car.timeToSell);
             StopSelling(car);
-            car.timeToSell = 0;
         }
         Assert.Equal("That car will never sell! The price is too high!", Text("Canvas/Alert/Text"));
     }
